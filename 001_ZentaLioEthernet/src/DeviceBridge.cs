@@ -364,9 +364,10 @@ namespace ZentaLio.Ethernet
                     // 0.
                     var message = EthernetConnection.csEthernetPort.getRS232MuteStatus(intChannel - 1);
 
+                    // The reply carries the channel at byte 2 and the mute state at byte 3.
                     if (this.GetResponse(ref message))
                     {
-                        result = EthernetConnection.csEthernetPort.CvtResponseToBool(message);
+                        result = (message.bytReceiveMsgData[3] != 0);
                     }
                 }
             }
@@ -388,9 +389,10 @@ namespace ZentaLio.Ethernet
                 if (EthernetConnection != null)
                 {
                     var message = EthernetConnection.csEthernetPort.getRS232Attenuation(intChannel - 1);
+                    // The reply carries the channel at byte 2 and the level at byte 3.
                     if (this.GetResponse(ref message))
                     {
-                        return EthernetConnection.csEthernetPort.CvtResponseToInt16(message);
+                        return message.bytReceiveMsgData[3];
                     }
                 }
 
@@ -411,12 +413,12 @@ namespace ZentaLio.Ethernet
                     return false;
                 }
 
-                // This toggles rather than sets, so the result depends on the current state.
-                // ReadRS232Mute can read the state back.
+                // This toggles rather than sets and returns the new mute state from byte 3 of the
+                // reply. ReadRS232Mute can read the state back.
                 var message = this.EthernetConnection.csEthernetPort.toggleRemoteOutputMute(intChannel - 1);
                 if (GetResponse(ref message))
                 {
-                    return EthernetConnection.csEthernetPort.CvtResponseToBool(message);
+                    return (message.bytReceiveMsgData[3] != 0);
                 }
 
                 return false;

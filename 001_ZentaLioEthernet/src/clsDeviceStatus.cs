@@ -29,7 +29,21 @@ namespace ZentaLio.Ethernet
             SYSTEM_LOAD_TEST = 10,
             SYSTEM_IN_OVERTEMP_WARNING = 11,
             SYSTEM_IN_OVERTEMP_SHUTDOWN = 12,
-            AMP_IN_OVERLOAD_DISABLE = 13
+            AMP_IN_OVERLOAD_DISABLE = 13,
+            CHANNEL_CLIPPING = 14,
+            AMPS_RUNNING = 15,
+            WARNING_CLIPPING = 16,
+            FAULT_CLIPPING = 17,
+            WARNING_HIGH_TEMP = 18,
+            FAULT_HIGH_TEMP = 19,
+            SQUELCHED = 20,
+            FAULT_MAJOR = 21,
+            FAULT_MINOR = 22,
+            WARNING_MINOR_FAULT = 23,
+            DISCONNECTED = 24,
+            MANUAL_INIT = 25,
+            WARNING_MUTE = 26,
+            WARNING_IDLE = 27
         }
 
         /// <summary>

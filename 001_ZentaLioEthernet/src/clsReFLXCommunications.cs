@@ -532,7 +532,9 @@ namespace ZentaLio.Ethernet
 							case (int)HOST_CMD_CODES.REMOTE_OUTPUT_ATTENUATION_DISCRETE:
 							case (int)HOST_CMD_CODES.REMOTE_GET_OUTPUT_ATTENUATION:
 								ProcessRemoteOutputAttenuation(Msg.bytReceiveMsgData, intMsgIndex);
-								break;
+								// Kept in RESPONSE_RECEIVED, as below, because DeviceBridge reads
+								// these replies back.
+								return;
 
 							case (int)HOST_CMD_CODES.SET_DEBUG_DATA:
 								if (1 != Msg.bytReceiveMsgData[intMsgIndex])
@@ -562,7 +564,7 @@ namespace ZentaLio.Ethernet
 							case (int)HOST_CMD_CODES.REMOTE_OUTPUT_MUTE_OFF:
 							case (int)HOST_CMD_CODES.REMOTE_OUTPUT_MUTE_STATUS:
 								ProcessRemoteOutputMuteStatus(Msg.bytReceiveMsgData, intMsgIndex);
-								break;
+								return;
 
 							case (int)HOST_CMD_CODES.GET_ETHERNET_STATUS:
 								ProcessEthernetStatus(Msg.bytReceiveMsgData, intMsgIndex);
@@ -603,7 +605,8 @@ namespace ZentaLio.Ethernet
 							case (int)HOST_CMD_CODES.GET_REMOTE_VOLUME_POT_MIN:
 							case (int)HOST_CMD_CODES.CALIBRATE_REMOTE_VOLUME_POT_MAX:
 							case (int)HOST_CMD_CODES.CALIBRATE_REMOTE_VOLUME_POT_MIN:
-								// This return skips setting the message to IDLE below, so the
+								// This return, like those of the remote output attenuation and
+								// mute groups, skips setting the message to IDLE below, so the
 								// message keeps the RESPONSE_RECEIVED state set during reception.
 								return;
 

@@ -128,6 +128,8 @@ namespace ZentaLio
                     }
                 case DeviceType.SA_HDR_BASE_3_SLOT:
                 case DeviceType.SA_LDR_BASE_3_SLOT:    
+                case DeviceType.FLX_E_320_1_CV:
+                case DeviceType.FLX_E_320_1_CV_Dante:
                     {
                         return(1);
                     }
@@ -135,6 +137,10 @@ namespace ZentaLio
                 case DeviceType.SA_LDR_BASE_10_SLOT:
                 case DeviceType.SA_MLDR_BASE_3_SLOT:
                 case DeviceType.SA_MLDR_BASE_10_SLOT:
+                case DeviceType.FLX_E_160_2_LZ:
+                case DeviceType.FLX_E_160_2_CV:
+                case DeviceType.FLX_E_160_2_LZ_Dante:
+                case DeviceType.FLX_E_160_2_CV_Dante:
                     {
                         return(2);
                     }
@@ -142,6 +148,10 @@ namespace ZentaLio
                 case DeviceType.SA_FLX_BASE_10_SLOT:
                 case DeviceType.SA_FLX_E_BASE_3_SLOT:
                 case DeviceType.SA_FLX_E_BASE_10_SLOT:
+                case DeviceType.FLX_E_80_4_LZ:
+                case DeviceType.FLX_E_80_4_CV:
+                case DeviceType.FLX_E_80_4_LZ_Dante:
+                case DeviceType.FLX_E_80_4_CV_Dante:
                     {
                         return(4);
                     }

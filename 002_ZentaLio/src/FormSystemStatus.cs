@@ -127,7 +127,7 @@ namespace ZentaLio
                 getBoxEthernetDataToolStripMenuItem.Visible = blnAdminMode;
 
                 // instantiate device discovery object
-                DeviceDiscovery = new clsDeviceDiscovery();
+                DeviceDiscovery = new clsDeviceDiscovery(this);
                 // send discovery message
                 DeviceDiscovery.sendDiscoveryMessage();
                 // instantiate the Ethernet viewer form
@@ -340,7 +340,7 @@ namespace ZentaLio
             if (-1 != intConnectIndex)
             {
                 // if the device is connected
-                if (clsEthernetComm.CONNECTION_STATE.CONNECTED == listOfConnections[intConnectIndex].csEthernetPort.getConnectionState())
+                if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE == listOfConnections[intConnectIndex].csEthernetPort.getConnectionState())
                 {
                     // if the form hasn't been built...
                     if (null == listOfConnections[intConnectIndex].frmDeviceStatus)
@@ -589,7 +589,7 @@ namespace ZentaLio
                 {
                     switch (listOfConnections[intConnectionIndex].csEthernetPort.getConnectionState())
                     {
-                        case clsEthernetComm.CONNECTION_STATE.DISCONNECTED:
+                        case clsEthernetComm.CONNECTION_STATE.CONNECTION_NOT_OPEN:
                             fpSpread1.ActiveSheet.Cells[i,
                                 (int)SYSTEM_STATUS_COLUMNS.STATUS_COL].BackColor = System.Drawing.Color.Yellow;
                             fpSpread1.ActiveSheet.Cells[i,
@@ -598,7 +598,7 @@ namespace ZentaLio
                                 (int)SYSTEM_STATUS_COLUMNS.STATUS_COL].Value = "Device unavailable";
                             break;
 
-                        case clsEthernetComm.CONNECTION_STATE.CONNECTED:
+                        case clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE:
 
                             // update the port number
                             fpSpread1.ActiveSheet.Cells[i,
@@ -653,7 +653,7 @@ namespace ZentaLio
                         // The row is marked unavailable but its entry stays in the list. The
                         // socket and status form are closed only while the port still reports
                         // itself connected.
-                        case clsEthernetComm.CONNECTION_STATE.CONNECTION_LOST:
+                        case clsEthernetComm.CONNECTION_STATE.OFFLINE_ERROR:
                             fpSpread1.ActiveSheet.Cells[i,
                                 (int)SYSTEM_STATUS_COLUMNS.STATUS_COL].BackColor = System.Drawing.Color.Yellow;
                             fpSpread1.ActiveSheet.Cells[i,
@@ -805,7 +805,7 @@ namespace ZentaLio
                     // update the device's system configuration
 
                     // if the device is not connected...
-                    if (clsEthernetComm.CONNECTION_STATE.CONNECTED != listOfConnections[getConnectionIndex(0)].csEthernetPort.getConnectionState())
+                    if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(0)].csEthernetPort.getConnectionState())
                         MessageBox.Show("Device is offline.", "Set System Configuration", MessageBoxButtons.OK);
                     else
                         updateSystemConfiguration(0);
@@ -836,7 +836,7 @@ namespace ZentaLio
                                 break;
                         }
                         // if the device is not connected...
-                        if (clsEthernetComm.CONNECTION_STATE.CONNECTED != listOfConnections[getConnectionIndex(intDeviceRow)].csEthernetPort.getConnectionState())
+                        if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(intDeviceRow)].csEthernetPort.getConnectionState())
                         {
                             MessageBox.Show("Device is offline.", "Set System Configuration", MessageBoxButtons.OK);
                             break;
@@ -881,7 +881,7 @@ namespace ZentaLio
                     // send load test command to the device
 
                     // if the device is not connected...
-                    if (clsEthernetComm.CONNECTION_STATE.CONNECTED != listOfConnections[getConnectionIndex(0)].csEthernetPort.getConnectionState())
+                    if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(0)].csEthernetPort.getConnectionState())
                         MessageBox.Show("Device is offline.", "Load Test", MessageBoxButtons.OK);
                     else
                         loadTest(0);
@@ -913,7 +913,7 @@ namespace ZentaLio
                                 break;
                         }
                         // if the device is not connected...
-                        if (clsEthernetComm.CONNECTION_STATE.CONNECTED != listOfConnections[getConnectionIndex(intDeviceRow)].csEthernetPort.getConnectionState())
+                        if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(intDeviceRow)].csEthernetPort.getConnectionState())
                         {
                             MessageBox.Show("Device is offline.", "Load Test", MessageBoxButtons.OK);
                             break;
@@ -979,7 +979,7 @@ namespace ZentaLio
                                 if (-1 != intRowIndex)
                                 {
                                     // if the device is not connected...
-                                    if (clsEthernetComm.CONNECTION_STATE.CONNECTED != listOfConnections[getConnectionIndex(i)].csEthernetPort.getConnectionState())
+                                    if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(i)].csEthernetPort.getConnectionState())
                                         MessageBox.Show("Device is offline.", "Update Firmware", MessageBoxButtons.OK);
                                     else
                                     {
@@ -1020,7 +1020,7 @@ namespace ZentaLio
                     // identify the device
 
                     // if the device is not connected...
-                    if (clsEthernetComm.CONNECTION_STATE.CONNECTED != listOfConnections[getConnectionIndex(0)].csEthernetPort.getConnectionState())
+                    if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(0)].csEthernetPort.getConnectionState())
                         MessageBox.Show("Device is offline.", "Identify", MessageBoxButtons.OK);
                     else
                         listOfConnections[0].csEthernetPort.identifyDevice();
@@ -1052,7 +1052,7 @@ namespace ZentaLio
                                 break;
                         }
                         // if the device is not connected...
-                        if (clsEthernetComm.CONNECTION_STATE.CONNECTED != listOfConnections[getConnectionIndex(intDeviceRow)].csEthernetPort.getConnectionState())
+                        if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(intDeviceRow)].csEthernetPort.getConnectionState())
                         {
                             MessageBox.Show("Device is offline.", "Identify", MessageBoxButtons.OK);
                             break;
@@ -1099,7 +1099,7 @@ namespace ZentaLio
                     // bring up the remote control
 
                     // if the device is not connected...
-                    if (clsEthernetComm.CONNECTION_STATE.CONNECTED != listOfConnections[getConnectionIndex(0)].csEthernetPort.getConnectionState())
+                    if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(0)].csEthernetPort.getConnectionState())
                         MessageBox.Show("Device is offline.", "Remote Control", MessageBoxButtons.OK);
                     else
                         remoteControl(0);
@@ -1130,7 +1130,7 @@ namespace ZentaLio
                                 break;
                         }
                         // if the device is not connected...
-                        if (clsEthernetComm.CONNECTION_STATE.CONNECTED != listOfConnections[getConnectionIndex(intDeviceRow)].csEthernetPort.getConnectionState())
+                        if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(intDeviceRow)].csEthernetPort.getConnectionState())
                         {
                             MessageBox.Show("Device is offline.", "Remote Control", MessageBoxButtons.OK);
                             break;
@@ -1178,7 +1178,7 @@ namespace ZentaLio
                     // display the current ethernet data
 
                     // if the device is not connected...
-                    if (clsEthernetComm.CONNECTION_STATE.CONNECTED != listOfConnections[getConnectionIndex(0)].csEthernetPort.getConnectionState())
+                    if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(0)].csEthernetPort.getConnectionState())
                         MessageBox.Show("Device is offline.", "Ethernet Data", MessageBoxButtons.OK);
                     else
                         displayEthernetData(0);
@@ -1209,7 +1209,7 @@ namespace ZentaLio
                                 break;
                         }
                         // if the device is not connected...
-                        if (clsEthernetComm.CONNECTION_STATE.CONNECTED != listOfConnections[getConnectionIndex(intDeviceRow)].csEthernetPort.getConnectionState())
+                        if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(intDeviceRow)].csEthernetPort.getConnectionState())
                         {
                             MessageBox.Show("Device is offline.", "Ethernet Data", MessageBoxButtons.OK);
                             break;
