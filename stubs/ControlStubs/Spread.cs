@@ -413,7 +413,8 @@ namespace FarPoint.Win.Spread
             if (dgvSheet == null || !Sheets.Any())
                 return;
             SheetView sheet = ActiveSheet;
-            if (dgvSheet.ColumnCount != sheet.ColumnCount)
+            if (dgvSheet.ColumnCount != sheet.ColumnCount || Enumerable.Range(0, sheet.ColumnCount).Any(c =>
+                (sheet.Columns.Get(c).CellType is CheckBoxCellType) != (dgvSheet.Columns[c] is DataGridViewCheckBoxColumn)))
             {
                 dgvSheet.Columns.Clear();
                 for (int c = 0; c < sheet.ColumnCount; c++)

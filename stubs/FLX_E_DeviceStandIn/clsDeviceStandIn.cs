@@ -17,9 +17,7 @@ namespace FLX_E_DeviceStandIn
 
         public clsDeviceStandIn(params clsSimulatedUnit[] units)
         {
-            udpDiscovery = new UdpClient();
-            udpDiscovery.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            udpDiscovery.Client.Bind(new IPEndPoint(IPAddress.Any, int.Parse(ConfigurationManager.AppSettings["DiscoveryPort"])));
+            udpDiscovery = new UdpClient(new IPEndPoint(IPAddress.Any, int.Parse(ConfigurationManager.AppSettings["DiscoveryPort"])));
             foreach (clsSimulatedUnit unit in units)
             {
                 listUnits.Add(unit);

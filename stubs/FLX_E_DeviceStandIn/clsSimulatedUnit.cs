@@ -61,7 +61,6 @@ namespace FLX_E_DeviceStandIn
 
         private readonly int[] intEthernetStatus = Enumerable.Repeat(TCPIP_WAIT_FOR_CONNECTION, MAX_CONNECTIONS).ToArray();
         private readonly List<TcpListener> listListeners = new List<TcpListener>();
-        private readonly List<TcpClient> listClients = new List<TcpClient>();
         private volatile bool blnStopped;
 
         public clsSimulatedUnit(string _strIPAddress, string _strDeviceName, byte _intModel, string _strHostName = null)
@@ -91,15 +90,15 @@ namespace FLX_E_DeviceStandIn
             }
         }
 
-        /// <summary>The unit goes away: its ports close and refuse.</summary>
+        /// <summary>
+        /// The unit goes away, as when its power is cut: it answers nothing more, and its ports
+        /// refuse new clients. A connection ends when its client closes it.
+        /// </summary>
         public void Stop()
         {
             blnStopped = true;
             lock (listListeners)
-            {
                 listListeners.ForEach(listener => listener.Stop());
-                listClients.ForEach(client => client.Close());
-            }
         }
 
         /// <summary>
@@ -126,7 +125,6 @@ namespace FLX_E_DeviceStandIn
                     {
                         listener.Stop();
                         listListeners.Remove(listener);
-                        listClients.Add(client);
                     }
                     intEthernetStatus[intPortIndex] = TCPIP_SERVING_CONNECTION;
                     ServeClient(client.GetStream());
@@ -141,7 +139,7 @@ namespace FLX_E_DeviceStandIn
                     intEthernetStatus[intPortIndex] = TCPIP_WAIT_FOR_CONNECTION;
                     listener.Stop();
                     client?.Close();
-                    lock (listListeners) { listListeners.Remove(listener); if (client != null) listClients.Remove(client); }
+                    lock (listListeners) listListeners.Remove(listener);
                 }
             }
         }
@@ -162,6 +160,8 @@ namespace FLX_E_DeviceStandIn
                 int intLength = bytLength[0] | (bytLength[1] << 8);
                 byte[] bytBody = readBytes(stream, intLength);
                 byte intChecksum = readBytes(stream, 1)[0];
+                if (blnStopped)
+                    continue;
                 if ((byte)(bytLength[0] + bytLength[1] + bytBody.Sum(b => b)) != intChecksum)
                 {
                     Console.WriteLine("{0}: checksum error, frame dropped", strIPAddress);
