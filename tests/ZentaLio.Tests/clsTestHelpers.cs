@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using ZentaLio.Ethernet;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -56,10 +58,15 @@ namespace ZentaLio.Tests
             return -1;
         }
 
-        /// <summary>Waits until the unit's row shows it connected (its port is in the IP cell).</summary>
+        /// <summary>
+        /// Waits until the unit's row shows it connected (its port is in the IP cell) and its first
+        /// status reply, which comes after the configuration and load test info, has arrived.
+        /// </summary>
         public static int WaitConnected(FormSystemStatus frm, clsSimulatedUnit unit)
         {
-            WaitFor(() => RowOf(frm, unit) >= 0 && ((string)Cell(frm, RowOf(frm, unit), FormSystemStatus.SYSTEM_STATUS_COLUMNS.IP_ADDR_COL)).Contains(":500"), unit.strIPAddress + " connected");
+            WaitFor(() => RowOf(frm, unit) >= 0 && ((string)Cell(frm, RowOf(frm, unit), FormSystemStatus.SYSTEM_STATUS_COLUMNS.IP_ADDR_COL)).Contains(":500")
+                && Get<List<clsEthernetConnection>>(frm, "listOfConnections").Exists(c => c.csDeviceInfo.strMACAddress == unit.strMACAddress && c.csDeviceStatus.sngMCUTemp == unit.sngMCUTemp),
+                unit.strIPAddress + " connected");
             return RowOf(frm, unit);
         }
 
