@@ -17,8 +17,10 @@ namespace ZentaLio.Ethernet
 	/// </summary>
 	public class clsEthernetComm
 	{
-        private static AutoResetEvent connectDone = new AutoResetEvent(false);
-        private static AutoResetEvent sendDone = new AutoResetEvent(false);
+        // One pair per connection, so a connect or send finishing on one connection cannot
+        // release another connection's wait.
+        private AutoResetEvent connectDone = new AutoResetEvent(false);
+        private AutoResetEvent sendDone = new AutoResetEvent(false);
 
         /// <summary>
         /// The worker tests ++retries &gt; limit, so a message gets 11 attempts in all.
@@ -148,7 +150,7 @@ namespace ZentaLio.Ethernet
         /// example on a refused connection, connectDone is not set and openConnection waits out its
         /// full 2000 ms.
         /// </summary>
-        private static void ConnectCallback(IAsyncResult ar)
+        private void ConnectCallback(IAsyncResult ar)
         {
             try
             {
@@ -278,7 +280,7 @@ namespace ZentaLio.Ethernet
         /// If EndSend throws, sendDone is not set, so sendDeviceMsg waits the full
         /// NORMAL_MSG_TIMEOUT and returns false.
         /// </summary>
-        private static void SendCallback(IAsyncResult ar)
+        private void SendCallback(IAsyncResult ar)
         {
             try
             {

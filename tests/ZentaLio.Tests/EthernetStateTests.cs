@@ -23,7 +23,7 @@ namespace ZentaLio.Tests
                 string strPort = ((string)Cell(frm, intRowA, COL.IP_ADDR_COL)).Split(':')[1];
                 WaitFor(() => frmViewer.Visible && frmViewer.lbEthernetState.Items.Contains("Port " + strPort + ": TCPIP_SERVING_CONNECTION"), "the serving port");
                 Assert.Equal(10, frmViewer.lbEthernetState.Items.Count);
-                Assert.Contains("TCPIP_WAIT_FOR_CONNECTION", frmViewer.lbEthernetState.Items.Cast<string>().Last());
+                Assert.Equal(9, frmViewer.lbEthernetState.Items.Cast<string>().Count(strItem => strItem.EndsWith("TCPIP_WAIT_FOR_CONNECTION")));
                 Assert.Contains(unitA.strIPAddress, frmViewer.Text);
 
                 frmViewer.Close();
