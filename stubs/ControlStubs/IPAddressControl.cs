@@ -16,7 +16,14 @@ namespace IPAddressControlLib
             for (int i = 0; i < txtFields.Length; i++)
             {
                 txtFields[i] = new TextBox() { Width = 28, MaxLength = 3, BorderStyle = BorderStyle.None, Margin = Padding.Empty };
-                txtFields[i].KeyPress += (sender, e) => e.Handled = !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar);
+                int intNext = Math.Min(i + 1, txtFields.Length - 1);
+                // Only digits are typed into a field; a dot moves on to the next field.
+                txtFields[i].KeyPress += (sender, e) =>
+                {
+                    e.Handled = !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar);
+                    if (e.KeyChar == '.')
+                        txtFields[intNext].Focus();
+                };
                 pnlFields.Controls.Add(txtFields[i]);
                 if (i < txtFields.Length - 1)
                     pnlFields.Controls.Add(new Label() { Text = ".", Width = 6, Margin = Padding.Empty });

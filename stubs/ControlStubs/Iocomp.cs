@@ -102,7 +102,9 @@ namespace Iocomp.Classes
 
         protected override void TakeEntry()
         {
-            string strEntry = txtValue.Text.Replace(TextFormatting.UnitsText, string.Empty).Trim();
+            string strEntry = txtValue.Text.Trim();
+            if (TextFormatting.UnitsText.Length > 0)
+                strEntry = strEntry.Replace(TextFormatting.UnitsText.Trim(), string.Empty);
             if (double.TryParse(strEntry, NumberStyles.Float, CultureInfo.CurrentCulture, out double dblEntry))
                 setValue(dblEntry);
             showValue();

@@ -364,10 +364,12 @@ namespace FarPoint.Win.Spread
             };
             dgvSheet.CellValueNeeded += (sender, e) => e.Value = cellAt(e.RowIndex, e.ColumnIndex)?.Value;
             dgvSheet.CellValuePushed += (sender, e) => { if (cellAt(e.RowIndex, e.ColumnIndex) != null) cellAt(e.RowIndex, e.ColumnIndex).Value = e.Value; };
-            dgvSheet.CurrentCellDirtyStateChanged += (sender, e) =>
+            // A click on a check box cell ticks or clears it in the sheet at once.
+            dgvSheet.CellClick += (sender, e) =>
             {
-                if (dgvSheet.CurrentCell is DataGridViewCheckBoxCell)
-                    dgvSheet.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                Cell cell = cellAt(e.RowIndex, e.ColumnIndex);
+                if (cell != null && dgvSheet.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn && !isReadOnly(e.ColumnIndex))
+                    cell.Value = !(cell.Value is bool blnTicked && blnTicked);
             };
             dgvSheet.CellFormatting += (sender, e) =>
             {
@@ -407,6 +409,11 @@ namespace FarPoint.Win.Spread
             return ActiveSheet.Cells[row, column];
         }
 
+        private bool isReadOnly(int column)
+        {
+            return ActiveSheet.Columns.Get(column).Locked || ActiveSheet.OperationMode == OperationMode.ReadOnly;
+        }
+
         /// <summary>Brings the grid's columns, row count and shown values in line with the sheet.</summary>
         internal void SyncGrid()
         {
@@ -431,7 +438,7 @@ namespace FarPoint.Win.Spread
                 Column column = sheet.Columns.Get(c);
                 dgvSheet.Columns[c].HeaderText = sheet.ColumnHeader.Cells.Get(0, c).Value?.ToString() ?? column.Label;
                 dgvSheet.Columns[c].Width = (int)column.Width;
-                dgvSheet.Columns[c].ReadOnly = column.Locked || sheet.OperationMode == OperationMode.ReadOnly;
+                dgvSheet.Columns[c].ReadOnly = isReadOnly(c) || dgvSheet.Columns[c] is DataGridViewCheckBoxColumn;
             }
             if (dgvSheet.RowCount != sheet.RowCount)
                 dgvSheet.RowCount = sheet.RowCount;
