@@ -186,9 +186,9 @@ namespace ZentaLio.Ethernet
         {
             if (EthernetConnection != null)
             {
-                // This reads cached device info and sends no command. Parsing uses the current
-                // culture and throws if the text is not a number.
-                return Double.Parse(EthernetConnection.csDeviceInfo.strDeviceFirmwareVersion);
+                // This reads cached device info and sends no command. The firmware's text uses a
+                // dot, so it is parsed with the invariant culture; it throws if it is not a number.
+                return Double.Parse(EthernetConnection.csDeviceInfo.strDeviceFirmwareVersion, System.Globalization.CultureInfo.InvariantCulture);
             }
 
             return 0.0;
@@ -436,7 +436,7 @@ namespace ZentaLio.Ethernet
             {
                 if (EthernetConnection == null) return false;
 
-                var message = EthernetConnection.csEthernetPort.resetRS232Settings(0);
+                var message = EthernetConnection.csEthernetPort.resetRS232Settings(intChannel - 1);
                 if (GetResponse(ref message))
                 {
                     return EthernetConnection.csEthernetPort.CvtResponseToBool(message);

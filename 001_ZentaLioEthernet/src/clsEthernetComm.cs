@@ -13,7 +13,7 @@ namespace ZentaLio.Ethernet
 	/// One instance serves one device. A single background worker owns the socket: it opens the
 	/// connection, drains MsgQueue in order, sends each message with up to 11 attempts and hands
 	/// replies to csReFLXCommunications. Other threads only add messages through the request
-	/// methods.
+	/// methods, which take queueLock only while they enqueue.
 	/// </summary>
 	public class clsEthernetComm
 	{
@@ -192,6 +192,8 @@ namespace ZentaLio.Ethernet
 
                 Console.WriteLine("Attempting connection to {0}:{1} at {2}", 
                     strIPAddress, intPortNo, DateTime.Now.ToString("HH:mm:ss:fff"));
+                // A set left by an earlier attempt's late callback must not end this wait.
+                connectDone.Reset();
                 ethernetSocket.BeginConnect(remoteEndPoint, new AsyncCallback(ConnectCallback), ethernetSocket);
 
                 // Wait for the connection to take place
@@ -208,6 +210,10 @@ namespace ZentaLio.Ethernet
                     // Timed out waiting for connection, so kill the attempt
                     Console.WriteLine("Connection attempt timed out at {0}", DateTime.Now.ToString("HH:mm:ss:fff"));
                 }
+
+                // A refused or timed out attempt's socket is closed before the next attempt makes a new one.
+                if (!blnResult)
+                    ethernetSocket.Close();
 
             }
             catch (ArgumentNullException ae)
@@ -239,13 +245,13 @@ namespace ZentaLio.Ethernet
             {
                 if(ethernetSocket != null)
                 {
-                    // Shutdown and Close run only on a connected socket. The reference is cleared
-                    // either way.
+                    // Shutdown runs only on a connected socket. Close runs and the reference is
+                    // cleared either way.
                     if (ethernetSocket.Connected)
                     {
                         ethernetSocket.Shutdown(SocketShutdown.Both);
-                        ethernetSocket.Close();
                     }
+                    ethernetSocket.Close();
                     ethernetSocket = null;
 
                     blnDeviceConnected = false;
@@ -253,7 +259,6 @@ namespace ZentaLio.Ethernet
 
                     csThisConnection.csEthernetPort.setConnectionState(CONNECTION_STATE.CONNECTION_NOT_OPEN);
 
-                    // Taking queueLock here waits for the worker to finish its current cycle.
                     lock (queueLock)
                     {
                         MsgQueue.Clear();
@@ -390,8 +395,10 @@ namespace ZentaLio.Ethernet
                     }
                     else
                     {
-                        // Receive the next character from the device ethernet port
-                        ethernetSocket.Receive(bytReceiveChar, 0, 1, SocketFlags.None);
+                        // Receive the next character from the device ethernet port. Zero bytes
+                        // means the device closed its end, so no reply can come.
+                        if (ethernetSocket.Receive(bytReceiveChar, 0, 1, SocketFlags.None) == 0)
+                            break;
 
                         csThisConnection.csReFLXCommunications.processReceivedChar(ref msg, bytReceiveChar[0]);
 
@@ -424,8 +431,10 @@ namespace ZentaLio.Ethernet
                     }
                 }
             }
+            catch (ThreadAbortException te) { }
             catch (Exception ex)
             {
+                Console.WriteLine("Unexpected exception : {0}", ex.ToString());
             }
 
             return (blnResult);
@@ -471,8 +480,8 @@ namespace ZentaLio.Ethernet
             }
             msg.bytTransmitMsgData[idx] = (byte)(intChksumAccumulator & 0x00FF);
 
-            // This waits on queueLock, which the worker holds while it sends and waits on every
-            // queued message, so a caller on another thread can block for several seconds.
+            // The worker holds queueLock only while it takes a message off the queue, so a caller
+            // on another thread does not wait for its connects, sends or replies.
             lock (queueLock)
             {
                 MsgQueue.Enqueue(msg);
@@ -1434,10 +1443,8 @@ namespace ZentaLio.Ethernet
                     // are at least 100 ms apart.
                     Thread.Sleep(100); //Wait 100 milliseconds before next processing cycle
 
-                    // The lock is held for the whole cycle, including connection attempts of up to
-                    // 2000 ms and every send and response wait. Other threads that queue or clear
-                    // messages therefore wait until the queue has drained.
-                    lock (queueLock)
+                    // queueLock is taken only around Dequeue below, not for connection attempts,
+                    // sends or response waits, so other threads can queue messages meanwhile.
                     {
                         try
                         {
@@ -1498,7 +1505,11 @@ namespace ZentaLio.Ethernet
                                             // The message is removed before sending and never
                                             // re-queued. Every retry resends the same frame with
                                             // the same sequence number and checksum.
-                                            clsReFLXCommunications.clsMsg msg = MsgQueue.Dequeue();
+                                            clsReFLXCommunications.clsMsg msg;
+                                            lock (queueLock)
+                                            {
+                                                msg = MsgQueue.Dequeue();
+                                            }
 
                                             bool blnExitLoop = false;
 
@@ -1568,9 +1579,10 @@ namespace ZentaLio.Ethernet
                         catch (ThreadAbortException te) { }
                         catch (Exception e)
                         {
+                            Console.WriteLine("Unexpected exception : {0}", e.ToString());
                         }
 
-                    } // lock(queueLock)
+                    } // one cycle
                 }  // while (threadAborted == false)
             }
             catch (ThreadAbortException te)

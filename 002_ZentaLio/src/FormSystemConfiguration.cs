@@ -88,9 +88,10 @@ namespace ZentaLio
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // Index 0 is "Unknown". Combo indexes are cast straight to and from DeviceType, so the
-            // item order must match that enum.
-            if (cbFLXModel.SelectedIndex == 0)
+            // Index 0 is "Unknown", and -1 (no model, as Load leaves it when the unit has sent no
+            // name) is refused alike. Combo indexes are cast straight to and from DeviceType, so
+            // the item order must match that enum.
+            if (cbFLXModel.SelectedIndex <= 0)
             {
                 MessageBox.Show("You can't set the Model to Unknown.", "Model Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

@@ -765,13 +765,16 @@ namespace ZentaLio
                 // start the executable; capture the output
                 using (Process proc = Process.Start(process))
                 {
+                    // Standard error is drained in the background and standard output is read to
+                    // its end before waiting, so neither pipe can fill and stall the utility.
                     // WaitForExit blocks the UI thread until the utility exits. The exit code is
                     // not read; success is judged only from the results file.
-                    proc.WaitForExit();
+                    proc.BeginErrorReadLine();
                     using (StreamReader reader = proc.StandardOutput)
                     {
                         string result = reader.ReadToEnd();
                     }
+                    proc.WaitForExit();
                     proc.Close();
                 }
 

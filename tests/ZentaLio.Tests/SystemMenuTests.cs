@@ -39,14 +39,18 @@ namespace ZentaLio.Tests
                     Get<Button>(f, "btnResetRVCPotCal").PerformClick();
                     WaitFor(() => Received(unit, 0x4E), "the reset RVC pot calibration command");
 
-                    cbModel.SelectedIndex = 0;
-                    Func<string> message = AnswerMessageBox();
-                    Get<Button>(f, "btnSave").PerformClick();
-                    Assert.Equal("You can't set the Model to Unknown.", message());
+                    // -1 is what Load leaves when the unit has sent no name yet.
+                    foreach (int intIndex in new[] { -1, 0 })
+                    {
+                        cbModel.SelectedIndex = intIndex;
+                        Func<string> unknown = AnswerMessageBox();
+                        Get<Button>(f, "btnSave").PerformClick();
+                        Assert.Equal("You can't set the Model to Unknown.", unknown());
+                    }
 
                     cbModel.SelectedIndex = 3;
                     Get<RadioButton>(f, "rbStaticIP").Checked = true;
-                    message = AnswerMessageBox();
+                    Func<string> message = AnswerMessageBox();
                     Get<Button>(f, "btnSave").PerformClick();
                     Assert.Equal("You must enter an IP address", message());
 
@@ -93,6 +97,15 @@ namespace ZentaLio.Tests
                 WaitConnected(frm, unit);
                 Click(frm, "identifySelectedDeviceToolStripMenuItem_Click");
                 WaitFor(() => Received(unit, 0x06), "identify");
+
+                // While the worker resends to a unit that stopped answering, identify still returns at once.
+                unit.Stop();
+                for (DateTime dtEnd = DateTime.Now.AddSeconds(3); DateTime.Now < dtEnd; System.Threading.Thread.Sleep(100))
+                {
+                    DateTime dtClick = DateTime.Now;
+                    Click(frm, "identifySelectedDeviceToolStripMenuItem_Click");
+                    Assert.True(DateTime.Now - dtClick < TimeSpan.FromSeconds(1), "identify waited for the worker");
+                }
                 frm.Close();
             }
         }
