@@ -93,9 +93,9 @@ namespace ZentaLio.Ethernet
         public bool blnRemoteStatusAvailable;
         public string strRemoteStatus = string.Empty;
         /// <summary>
-        /// Holds ten entries, independent of the amp and channel counts.
+        /// One entry per server port of the unit, independent of the amp and channel counts.
         /// </summary>
-        public ETHERNET_STATE[] intEthernetStatus = new ETHERNET_STATE[10];
+        public ETHERNET_STATE[] intEthernetStatus = new ETHERNET_STATE[clsEthernetComm.MAX_CONNECTIONS];
     }
 
 }

@@ -405,11 +405,11 @@ namespace ZentaLio.Ethernet
                         // Check to see if a complete response is received
                         if (clsReFLXCommunications.MSG_STATE.RESPONSE_RECEIVED == msg.intMsgState)
                         {
-                            // Byte 0 of a received response is compared with byte 3 of the sent
-                            // frame, the sequence number, so that a late reply to an earlier
-                            // attempt or message is not taken as the answer to this one.
+                            // Byte 0 of a received response is compared with the sequence number
+                            // at FIRST_PAYLOAD_BYTE of the sent frame, so that a late reply to an
+                            // earlier attempt or message is not taken as the answer to this one.
                             byte bytRspSequenceNo = msg.bytReceiveMsgData[0];
-                            int intTxSequenceNo = msg.bytTransmitMsgData[3];
+                            int intTxSequenceNo = msg.bytTransmitMsgData[clsReFLXCommunications.FIRST_PAYLOAD_BYTE];
 
                             if (bytRspSequenceNo != intTxSequenceNo)
                             {
@@ -455,9 +455,9 @@ namespace ZentaLio.Ethernet
             int i;
 
             // Construct the clsMsg for consumption by the device
-            clsReFLXCommunications.clsMsg msg = new clsReFLXCommunications.clsMsg(intMsgSequenceNo, (6 + intPayloadLength), intExpectedResponseLength);
+            clsReFLXCommunications.clsMsg msg = new clsReFLXCommunications.clsMsg(intMsgSequenceNo, (clsReFLXCommunications.MSG_OVERHEAD + intPayloadLength), intExpectedResponseLength);
 
-            msg.bytTransmitMsgData[idx++] = 30;
+            msg.bytTransmitMsgData[idx++] = clsReFLXCommunications.MSG_HEADER;
             msg.bytTransmitMsgData[idx++] = (byte)((intPayloadLength + 2) & 0x00ff);
             msg.bytTransmitMsgData[idx++] = (byte)(((intPayloadLength + 2) >> 8) & 0x00ff);
             // The value passed to the clsMsg constructor above is read before this increment, so
@@ -1543,10 +1543,7 @@ namespace ZentaLio.Ethernet
                                                 }
                                                 else      // no response to the command
                                                 {
-                                                    // Same limit as MAX_MSG_RETRIES, but written as a
-                                                    // literal, so changing the constant leaves this path
-                                                    // at 11 attempts.
-                                                    if (++msg.intMsgRetries > 10) // Tried to send command 11 times and still no response, so error out
+                                                    if (++msg.intMsgRetries > MAX_MSG_RETRIES) // Tried to send command 11 times and still no response, so error out
                                                     {
                                                         blnExitLoop = true;
                                                         intConnectionState = CONNECTION_STATE.OFFLINE_ERROR;

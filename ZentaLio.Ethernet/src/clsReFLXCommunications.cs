@@ -243,7 +243,7 @@ namespace ZentaLio.Ethernet
 
                 csThisConnection.csDeviceInfo.intDeviceModel = (DeviceType)bytMsg[i++];
 
-                for (int index = 0; index < 1; index++)
+                for (int index = 0; index < clsDeviceInfo.MAX_AMPS; index++)
 				{
                     csThisConnection.csDeviceStatus.intAmpState[index] = (clsDeviceStatus.AMP_STATE)bytMsg[i++];
 				}
@@ -286,7 +286,7 @@ namespace ZentaLio.Ethernet
                 csThisConnection.csDeviceStatus.stLoadTestReferenceValuesTimestamp.intMonth = bytMsgData[intStartingIndex++];
                 csThisConnection.csDeviceStatus.stLoadTestReferenceValuesTimestamp.intYear = bytMsgData[intStartingIndex++];
 
-				for (int j = 0; j < 4; j++)
+				for (int j = 0; j < clsDeviceInfo.MAX_CHANNELS; j++)
 				{
                     csThisConnection.csDeviceStatus.intBaselineValues[j] = BitConverter.ToInt16(bytMsgData, intStartingIndex);
 					intStartingIndex += 2;
@@ -372,9 +372,8 @@ namespace ZentaLio.Ethernet
 
 			try
 			{
-				// Reads exactly ten status bytes, which needs ten payload bytes and an
-				// intEthernetStatus array of at least ten entries.
-				for (i = 0; i < 10; i++)
+				// Reads one status byte for each of the unit's MAX_CONNECTIONS server ports.
+				for (i = 0; i < clsEthernetComm.MAX_CONNECTIONS; i++)
 				{
                     csThisConnection.csDeviceStatus.intEthernetStatus[i] = (clsDeviceStatus.ETHERNET_STATE)bytMsgData[intStartingIndex++];
 				}
@@ -434,10 +433,10 @@ namespace ZentaLio.Ethernet
 					resetRcvCommState();
 
 					int rxSequenceNumber = Msg.bytReceiveMsgData[intMsgIndex++];
-					// Index 3 of the transmit buffer is FIRST_PAYLOAD_BYTE, the sequence number
-					// after the header and two length bytes. A reply whose echoed number does not
-					// match is logged and then dropped.
-					int txSequenceNumber = Msg.bytTransmitMsgData[3];
+					// The transmit buffer holds the sequence number at FIRST_PAYLOAD_BYTE, after
+					// the header and two length bytes. A reply whose echoed number does not match
+					// is logged and then dropped.
+					int txSequenceNumber = Msg.bytTransmitMsgData[FIRST_PAYLOAD_BYTE];
 					if (rxSequenceNumber != txSequenceNumber)
 					{
 						Console.WriteLine($"Ignoring Msg: Rx Seq#: {rxSequenceNumber}, Tx Seq#: {txSequenceNumber}");

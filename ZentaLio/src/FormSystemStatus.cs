@@ -450,22 +450,22 @@ namespace ZentaLio
         }
 
         /// <summary>
-        /// Only channel 0 is checked, because the loop bound is 1. It returns the first clipping,
-        /// high temperature or idle state found. SQUELCHED stands for "none found", and the caller
-        /// tests for it.
+        /// Each of the MAX_AMPS amplifier states is checked; with one amplifier only entry 0 is
+        /// read. It returns the first clipping, high temperature or idle state found. SQUELCHED
+        /// stands for "none found", and the caller tests for it.
         /// </summary>
         private clsDeviceStatus.AMP_STATE anyWarning(int intConnectionIndex)
         {
-           for (int CHANNEL_NO = 0; CHANNEL_NO < 1; CHANNEL_NO++)
+           for (int intAmpIndex = 0; intAmpIndex < clsDeviceInfo.MAX_AMPS; intAmpIndex++)
             {
-                switch (listOfConnections[intConnectionIndex].csDeviceStatus.intAmpState[CHANNEL_NO])
+                switch (listOfConnections[intConnectionIndex].csDeviceStatus.intAmpState[intAmpIndex])
                 {
                     case clsDeviceStatus.AMP_STATE.WARNING_CLIPPING:
                     case clsDeviceStatus.AMP_STATE.FAULT_CLIPPING:
                     case clsDeviceStatus.AMP_STATE.WARNING_HIGH_TEMP:
                     case clsDeviceStatus.AMP_STATE.FAULT_HIGH_TEMP:
                     case clsDeviceStatus.AMP_STATE.WARNING_IDLE:
-                        return listOfConnections[intConnectionIndex].csDeviceStatus.intAmpState[CHANNEL_NO];
+                        return listOfConnections[intConnectionIndex].csDeviceStatus.intAmpState[intAmpIndex];
                 }
             }
 
