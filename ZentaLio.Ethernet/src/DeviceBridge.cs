@@ -469,7 +469,6 @@ namespace ZentaLio.Ethernet
                         // exception.
                         int index = 2;
                         UInt16 val = BitConverter.ToUInt16(message.bytReceiveMsgData, index);
-                        index += 2;
                         result = val.ToString();
                     }
                 }
@@ -583,8 +582,7 @@ namespace ZentaLio.Ethernet
 
         public bool ReadSleepModeEnable()
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         public bool SetSleepModeEnable(bool newMode)
@@ -594,8 +592,7 @@ namespace ZentaLio.Ethernet
 
         public short ReadSleepModeSeconds()
         {
-            short result = 0;
-            return result;
+            return 0;
         }
 
         public bool SetSleepModeSeconds(int newSeconds)

@@ -726,10 +726,10 @@ namespace ZentaLio.Ethernet
             int idx = 0;
             byte[] bytData = new byte[4];
 
-            byte[] bytDebugData = BitConverter.GetBytes(sngValue);
+            byte[] bytThreshold = BitConverter.GetBytes(sngValue);
             for (int i = 0; i < 4; i++)
             {
-                bytData[idx++] = bytDebugData[i];
+                bytData[idx++] = bytThreshold[i];
             }
 
             CreateAndQueueMsg(
@@ -1261,10 +1261,10 @@ namespace ZentaLio.Ethernet
 
             bytData[idx++] = (byte)intTestType;
 
-            byte[] bytDebugData = BitConverter.GetBytes(sngAlarmThreshold);
+            byte[] bytThreshold = BitConverter.GetBytes(sngAlarmThreshold);
             for (int i = 0; i < 4; i++)
             {
-                bytData[idx++] = bytDebugData[i];
+                bytData[idx++] = bytThreshold[i];
             }
 
             CreateAndQueueMsg(

@@ -43,7 +43,7 @@ namespace ZentaLio
                this.csThisConnection.csDeviceStatus.stLoadTestReferenceValuesTimestamp.intSecond);
 
             //Get threshold from device and update display
-            editDoubleLoadTestChangeNotificationThreshold.Value.AsDouble = (double)this.csThisConnection.csDeviceStatus.sngLoadTestChangeNotificationThreshold;
+            editDoubleLoadTestChangeNotificationThreshold.Value.AsDouble = this.csThisConnection.csDeviceStatus.sngLoadTestChangeNotificationThreshold;
         }
 
         /// <summary>

@@ -183,7 +183,7 @@ namespace ZentaLio
                         // close the amp status gui form, and
                         if(listOfConnections[i].frmDeviceStatus != null)
                         {
-                            ((Form)listOfConnections[i].frmDeviceStatus).Close();
+                            listOfConnections[i].frmDeviceStatus.Close();
                             // and nullify it so we know to recreate a new amp status gui form                    
                             listOfConnections[i].frmDeviceStatus = null;
                         }
@@ -248,8 +248,8 @@ namespace ZentaLio
                     // load all the device's data; raise an exception if one is found
                     clsDeviceInfo csDeviceInfo = new clsDeviceInfo(strDeviceInfoLines);
                     // check to see if a device with the same mac address is already connected
-                    bool blnNewDevice = false;
-                    // blnNewDevice is set true when this MAC is already in the list, and a row is
+                    bool blnKnownDevice = false;
+                    // blnKnownDevice is set true when this MAC is already in the list, and a row is
                     // added only while it stays false. Repeated replies from one unit, such as
                     // after a second discovery broadcast, therefore never add a second row.
                     for (int i = 0; i < listOfConnections.Count; i++)
@@ -257,13 +257,13 @@ namespace ZentaLio
                         // each device will have a unique mac address
                         if (csDeviceInfo.strMACAddress == listOfConnections[i].csDeviceInfo.strMACAddress)
                         {
-                            blnNewDevice = true;
+                            blnKnownDevice = true;
                             break;
                         }
                     }
 
                     // for each new device...
-                    if (false == blnNewDevice)
+                    if (false == blnKnownDevice)
                     {
                         // add the device to the list of connections
                         listOfConnections.Add(new clsEthernetConnection(csDeviceInfo));
@@ -772,7 +772,7 @@ namespace ZentaLio
                     proc.BeginErrorReadLine();
                     using (StreamReader reader = proc.StandardOutput)
                     {
-                        string result = reader.ReadToEnd();
+                        reader.ReadToEnd();
                     }
                     proc.WaitForExit();
                     proc.Close();
@@ -978,8 +978,8 @@ namespace ZentaLio
                             if (true == (bool)fpSpread1.ActiveSheet.Cells[i, (int)SYSTEM_STATUS_COLUMNS.SELECTED_COL].Value)
                             {
                                 // make sure the row corresponds to a device
-                                int intRowIndex = getConnectionIndex(i);
-                                if (-1 != intRowIndex)
+                                int intConnectionIndex = getConnectionIndex(i);
+                                if (-1 != intConnectionIndex)
                                 {
                                     // if the device is not connected...
                                     if (clsEthernetComm.CONNECTION_STATE.COMMUNICATING_WITH_DEVICE != listOfConnections[getConnectionIndex(i)].csEthernetPort.getConnectionState())
@@ -987,14 +987,14 @@ namespace ZentaLio
                                     else
                                     {
                                         // tell the device to switch to bootloader mode, 
-                                        listOfConnections[intRowIndex].csEthernetPort.sendBootloaderModeCmd();
+                                        listOfConnections[intConnectionIndex].csEthernetPort.sendBootloaderModeCmd();
                                         // This pause of 1000 ms after the bootloader command runs
                                         // on the UI thread, so the window does not respond during
                                         // it.
                                         Thread.Sleep(1000);
 
                                         // use the firmware update utility to program the device
-                                        if (false == updateFirmware(listOfConnections[intRowIndex].csDeviceInfo.strIPAddress,
+                                        if (false == updateFirmware(listOfConnections[intConnectionIndex].csDeviceInfo.strIPAddress,
                                             openFileDialog1.FileName))
                                         {
                                             break;
