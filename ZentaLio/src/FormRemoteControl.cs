@@ -42,14 +42,7 @@ namespace ZentaLio
 
         #region BUTTON_EVENTS
 
-#region UI_MSPL02_027 UPDATE RMT ATTEN : 3dB INCREMENT DISCRETE CHANNEL
-/*
-***REQ ID --> UI_MSPL02_027 :  update remote attenuation : 3dB increment discrete channel 
-***Object ID -->: btnOutputAttnInc3dB_Click 
-***Description -->: UI_27: Actions for UPDATE Remote Output Attenuation : 3dB INCREMENT. 
-    Add the button to the Remote Control Dialog that will increase the 3dB for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8. 
-*/
+#region UPDATE RMT ATTEN : 3dB INCREMENT DISCRETE CHANNEL
         private void btnOutputAttnInc3dB_Click(object sender, EventArgs e)
         {
             // Every command handler follows the same order: clear the reply flag, start polling,
@@ -66,14 +59,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_027 UPDATE RMT ATTEN : 3dB DECREMENT DISCRETE CHANNEL
-/*
-***REQ ID --> UI_MSPL02_027 : update remote attenuation : 3dB decrement discrete channel 
-***Object ID -->: btnOutputAttnDec3dB : 3dB decrement discrete channel 
-***Description -->: UI_27: Actions for UPDATE Remote Output Attenuation : 3dB DECREMENT. 
-    Add the button to the Remote Control Dialog that will decrease the 3dB for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8. 
-*/
+#region UPDATE RMT ATTEN : 3dB DECREMENT DISCRETE CHANNEL
         private void btnOutputAttnDec3dB_Click(object sender, EventArgs e)
         {
             // This uses the same order as the other handlers, clearing the flag before the send so
@@ -84,14 +70,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_027 UPDATE RMT ATTEN : 1dB INCREMENT DISCRETE CHANNEL
-/*
-***REQ ID --> UI_MSPL02_027 : update remote attenuation : 1dB increment discrete channel 
-***Object ID -->: btnOutputAttnInc1dB : 1dB increment discrete channel 
-***Description -->: UI_27: Actions for UPDATE Remote Output Attenuation : 1dB INCREMENT. 
-    Add the button to the Remote Control Dialog that will increase the 1dB for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8. 
-*/
+#region UPDATE RMT ATTEN : 1dB INCREMENT DISCRETE CHANNEL
         private void btnOutputAttnInc1dB_Click(object sender, EventArgs e)
         {
             // The flag is cleared before the send so that an earlier reply is not shown as the
@@ -102,14 +81,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_027 UPDATE RMT ATTEN : 1dB DECREMENT DISCRETE CHANNEL
-/*
-***REQ ID --> UI_MSPL02_027 : update remote attenuation : 1dB decrement discrete channel 
-***Object ID -->: btnOutputAttnDec1dB : 1dB decrement discrete channel 
-***Description -->: UI_27: Actions for UPDATE Remote Output Attenuation : 1dB DECREMENT. 
-    Add the button to the Remote Control Dialog that will decrease the 1dB for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8. 
-*/
+#region UPDATE RMT ATTEN : 1dB DECREMENT DISCRETE CHANNEL
         private void btnOutputAttnDec1dB_Click(object sender, EventArgs e)
         {
             // The flag is cleared before the send so that an earlier reply is not shown as the
@@ -120,15 +92,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_033 RMT SET OUTPUT ATTEN
-/*
-***REQ ID --> UI_MSPL02_033 : REMOTE SET OUTPUT ATTENUATION
-***Object ID -->: btnSetOutputAttn : REMOTE SET OUTPUT ATTENUATION 
-***Description -->: UI_33: Actions to REMOTE SET OUTPUT ATTENUATION for channel1-8.
-    Add a button to the Remote Control Dialog that will allow the user to provide an integer in dB 
-    from 0 to 80 that should be set for the currently selected "Remote Control Channel = X ", where 
-    X = channel and X=1-8. 
-*/
+#region RMT SET OUTPUT ATTEN
         private void btnSetOutputAttn_Click(object sender, EventArgs e)
         {
             this.csThisConnection.csDeviceStatus.blnRemoteStatusAvailable = false;
@@ -142,14 +106,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_028 RMT GET OUTPUT ATTEN
-/*
-***REQ ID --> UI_MSPL02_028 : REMOTE OUTPUT ATTENUATION DISPLAY
-***Object ID -->: btnGetOutputAttn : REMOTE OUTPUT ATTENUATION DISPLAY
-***Description -->: UI_28: Actions for REMOTE OUTPUT ATTENUATION DISPLAY - Channel
-    Add the button to the Remote Control Dialog that will display the current Remote Output Attenuation 
-    for channel: "Remote Control Channel = X ", where X = channel and X=1-8.
-*/
+#region RMT GET OUTPUT ATTEN
         private void btnGetOutputAttn_Click(object sender, EventArgs e)
         {
             // The reading comes back only through strRemoteStatus and is logged as text. Nothing
@@ -160,14 +117,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_021 RMT OUTPUT MUTE ON
-/*
-***REQ ID --> UI_MSPL02_021 : TURN RMT OUT MUTE ON
-***Object ID -->: btnOutputMuteOn : TURN RMT OUT MUTE ON
-***Description -->: UI_21: Actions for TURN REMOTE OUT MUTE ON - Channel
-    Add the button to the Remote Control Dialog that updates the device object in memory such that Mute=ON for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8.
-*/
+#region RMT OUTPUT MUTE ON
         private void btnOutputMuteOn_Click(object sender, EventArgs e)
         {
             // The mute commands take only the channel. Their result is known only from the reply
@@ -178,14 +128,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_020 RMT OUTPUT MUTE OFF
-/*
-***REQ ID --> UI_MSPL02_020 : TURN RMT OUT MUTE OFF
-***Object ID -->: btnOutputMuteOff : TURN RMT OUT MUTE OFF
-***Description -->: UI_20: Actions for TURN REMOTE OUT MUTE OFF - Channel
-    Add the button to the Remote Control Dialog that updates the device object in memory such that Mute=OFF for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8.
-*/
+#region RMT OUTPUT MUTE OFF
         private void btnOutputMuteOff_Click(object sender, EventArgs e)
         {
             this.csThisConnection.csDeviceStatus.blnRemoteStatusAvailable = false;
@@ -195,14 +138,7 @@ namespace ZentaLio
 
 #endregion
 
-#region UI_MSPL02_023 RMT OUTPUT MUTE TOGGLE
-/*
-***REQ ID --> UI_MSPL02_023 : RMT OUT MUTE TOGGLE
-***Object ID -->: btnOutputMuteToggle: RMT OUT MUTE TOGGLE
-***Description -->: UI_23: Actions for RMT OUT MUTE TOGGLE - Channel
-    Add the button to the Remote Control Dialog that updates the device object in memory such that 
-    Mute Toggles (ON/OFF) for channel: "Remote Control Channel = X ", where X = channel and X=1-8.
-*/
+#region RMT OUTPUT MUTE TOGGLE
         private void btnOutputMuteToggle_Click(object sender, EventArgs e)
         {
             this.csThisConnection.csDeviceStatus.blnRemoteStatusAvailable = false;
@@ -212,14 +148,7 @@ namespace ZentaLio
 
 #endregion
 
-#region UI_MSPL02_022 RMT OUT MUTE DISPLAY
-/*
-***REQ ID --> UI_MSPL02_022 : REMOTE OUT MUTE DISPLAY
-***Object ID -->: btnOutputMuteStatus : REMOTE OUT MUTE DISPLAY
-***Description -->: UI_22: Actions for REMOTE OUT MUTE DISPLAY - Output or Premix
-    Add the button to the Remote Control Dialog that will display the current Remote Output Mute Status 
-    for channel: "Remote Control Channel = X ", where X = channel and X=1-8. 
-*/
+#region RMT OUT MUTE DISPLAY
         private void btnOutputMuteStatus_Click(object sender, EventArgs e)
         {
             // Like the attenuation read, the mute state is shown only as the logged reply string.
@@ -232,48 +161,7 @@ namespace ZentaLio
         #endregion
 
         #region TIMER_EVENTS
-#region UI_MSPL02_020 UI_MSPL02_022 TMR RMT MUTE STATUS
-/*
-***REQ ID --> UI_MSPL02_021,UI_MSPL02_020 : TMR RMT MUTE STATUS
-***Object ID -->: timerRemoteStatus_Tick : TMR RMT MUTE STATUS
-***Description -->: UI_20: Actions for UI - Output Mute Control - Turn OFF
-    Add this code to the Timer object in the Remote Output Mute Control UI Dialog. This timer 
-    will wait for the response from the device for any specified remote command and will display 
-    the response in the external UI response box when the object blnRemoteStatusAvailable is TRUE. 
-    The device object class will be updated with a command response by the EthernetPort class. 
-      
-***REQ ID --> UI_MSPL02_027 : UPDATE RMT ATTEN : 3dB INCREMENT DISCRETE CHANNE
-***Object ID -->: timerRemoteStatus_Tick : UPDATE RMT ATTEN : 3dB INCREMENT DISCRETE CHANNE
-***Description -->: UI_33: Actions to UPDATE Remote Output Attenuation : 3dB INCREMENT.
-    Add this code to the Timer object in the Remote Output Mute Control UI Dialog. This timer 
-    will wait for the response from the device for any specified remote command and will display 
-    the response in the external UI response box when the object blnRemoteStatusAvailable is TRUE. 
-    The device object class will be updated with a command response by the EthernetPort class. 
-       
-***REQ ID --> UI_MSPL02_027 : UPDATE RMT ATTEN : 3dB DECREMENT DISCRETE CHANNEL
-***Object ID -->: timerRemoteStatus_Tick : UPDATE RMT ATTEN : 3dB DECREMENT DISCRETE CHANNEL
-***Description -->: UI_33: Actions to UPDATE Remote Output Attenuation : 3dB DECREMENT.
-    Add this code to the Timer object in the Remote Output Mute Control UI Dialog. This timer 
-    will wait for the response from the device for any specified remote command and will display 
-    the response in the external UI response box when the object blnRemoteStatusAvailable is TRUE. 
-    The device object class will be updated with a command response by the EthernetPort class. 
- 
-***REQ ID --> UI_MSPL02_027 : UPDATE RMT ATTEN : 1dB INCREMENT DISCRETE CHANNEL
-***Object ID -->: timerRemoteStatus_Tick : UPDATE RMT ATTEN : 1dB INCREMENT DISCRETE CHANNEL
-***Description -->: UI_33: Actions to UPDATE Remote Output Attenuation : 1dB INCREMENT.
-    Add this code to the Timer object in the Remote Output Mute Control UI Dialog. This timer 
-    will wait for the response from the device for any specified remote command and will display 
-    the response in the external UI response box when the object blnRemoteStatusAvailable is TRUE. 
-    The device object class will be updated with a command response by the EthernetPort class. 
-      
-***REQ ID --> UI_MSPL02_027 : UPDATE RMT ATTEN : 1dB DECREMENT DISCRETE CHANNEL
-***Object ID -->: timerRemoteStatus_Tick : UPDATE RMT ATTEN : 1dB DECREMENT DISCRETE CHANNEL
-***Description -->: UI_33: Actions to UPDATE Remote Output Attenuation : 1dB DECREMENT.
-    Add this code to the Timer object in the Remote Output Mute Control UI Dialog. This timer 
-    will wait for the response from the device for any specified remote command and will display 
-    the response in the external UI response box when the object blnRemoteStatusAvailable is TRUE. 
-    The device object class will be updated with a command response by the EthernetPort class. 
-*/
+#region TMR RMT MUTE STATUS
 
         private void timerRemoteStatus_Tick(object sender, EventArgs e)
         {
@@ -303,14 +191,7 @@ namespace ZentaLio
 #endregion
         #endregion
 
-#region UI_MSPL02_027 UPDATE RMT PREMIX ATTEN : 3dB INCREMENT DISCRETE CHANNEL
-/*
-***REQ ID --> UI_MSPL02_027 :  update remote attenuation : 3dB increment discrete channel 
-***Object ID -->: btnPremixAttnInc3dB_Click 
-***Description -->: UI_27: Actions for UPDATE Remote Premix Attenuation : 3dB INCREMENT. 
-    Add the button to the Remote Control Dialog that will increase the 3dB for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8. 
-*/
+#region UPDATE RMT PREMIX ATTEN : 3dB INCREMENT DISCRETE CHANNEL
 
         private void btnPremixAttnInc3dB_Click(object sender, EventArgs e)
         {
@@ -322,14 +203,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_027 UPDATE RMT PREMIX ATTEN : 3dB DECREMENT DISCRETE CHANNEL
-/*
-***REQ ID --> UI_MSPL02_027 : update remote attenuation : 3dB decrement discrete channel 
-***Object ID -->: btnPremixAttnDec3dB_Click : 3dB decrement discrete channel 
-***Description -->: UI_27: Actions for UPDATE Remote Premix Attenuation : 3dB DECREMENT. 
-    Add the button to the Remote Control Dialog that will decrease the 3dB for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8. 
-*/
+#region UPDATE RMT PREMIX ATTEN : 3dB DECREMENT DISCRETE CHANNEL
         private void btnPremixAttnDec3dB_Click(object sender, EventArgs e)
         {
             // The flag is cleared before the send so that an earlier reply is not shown as the
@@ -340,14 +214,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_027 UPDATE RMT PREMIX ATTEN : 1dB INCREMENT DISCRETE CHANNEL
-/*
-***REQ ID --> UI_MSPL02_027 : update remote attenuation : 1dB increment discrete channel 
-***Object ID -->: btnPremixtAttnInc1dB : 1dB increment discrete channel 
-***Description -->: UI_27: Actions for UPDATE Remote Premix Attenuation : 1dB INCREMENT. 
-    Add the button to the Remote Control Dialog that will increase the 1dB for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8. 
-*/
+#region UPDATE RMT PREMIX ATTEN : 1dB INCREMENT DISCRETE CHANNEL
         private void btnPremixtAttnInc1dB_Click(object sender, EventArgs e)
         {
             // The flag is cleared before the send so that an earlier reply is not shown as the
@@ -358,14 +225,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_027 UPDATE RMT PREMIX ATTEN : 1dB DECREMENT DISCRETE CHANNEL
-/*
-***REQ ID --> UI_MSPL02_027 : update remote attenuation : 1dB decrement discrete channel 
-***Object ID -->: btnPremixAttnDec1dB : 1dB decrement discrete channel 
-***Description -->: UI_27: Actions for UPDATE Remote Premix Attenuation : 1dB DECREMENT. 
-    Add the button to the Remote Control Dialog that will decrease the 1dB for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8. 
-*/
+#region UPDATE RMT PREMIX ATTEN : 1dB DECREMENT DISCRETE CHANNEL
         private void btnPremixAttnDec1dB_Click(object sender, EventArgs e)
         {
             // The flag is cleared before the send so that an earlier reply is not shown as the
@@ -376,15 +236,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_033 RMT SET PREMIX ATTEN
-/*
-***REQ ID --> UI_MSPL02_033 : REMOTE SET PREMIX ATTENUATION
-***Object ID -->: btnSetPremixAttn : REMOTE SET PREMIX ATTENUATION 
-***Description -->: UI_33: Actions to REMOTE SET PREMIX ATTENUATION for channel1-8.
-    Add a button to the Remote Control Dialog that will allow the user to provide an integer in dB 
-    that should be set for the currently selected "Remote Control Channel = X ", where 
-    X = channel and X=1-8. 
-*/
+#region RMT SET PREMIX ATTEN
         private void btnSetPremixAttn_Click(object sender, EventArgs e)
         {
             csThisConnection.csDeviceStatus.blnRemoteStatusAvailable = false;
@@ -398,14 +250,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_028 RMT GET PREMIX ATTEN
-/*
-***REQ ID --> UI_MSPL02_028 : REMOTE PREMIX ATTENUATION DISPLAY
-***Object ID -->: btnGetPremixAttn_Click : REMOTE PREMIX ATTENUATION DISPLAY
-***Description -->: UI_28: Actions for REMOTE PREMIX ATTENUATION DISPLAY - Channel
-    Add the button to the Remote Control Dialog that will display the current Remote Premix Attenuation 
-    for channel: "Remote Control Channel = X ", where X = channel and X=1-8.
-*/
+#region RMT GET PREMIX ATTEN
         private void btnGetPremixAttn_Click(object sender, EventArgs e)
         {
             // The reading comes back only as the logged reply string.
@@ -415,14 +260,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_021 RMT PREMIX MUTE ON
-/*
-***REQ ID --> UI_MSPL02_021 : TURN RMT PREMIX MUTE ON
-***Object ID -->: btnPremixMuteOn_Click : TURN RMT PREMIX MUTE ON
-***Description -->: UI_21: Actions for TURN REMOTE PREMIX MUTE ON - Channel
-    Add the button to the Remote Control Dialog that updates the device object in memory such that Mute=ON for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8.
-*/
+#region RMT PREMIX MUTE ON
         private void btnPremixMuteOn_Click(object sender, EventArgs e)
         {
             csThisConnection.csDeviceStatus.blnRemoteStatusAvailable = false;
@@ -431,14 +269,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_023 RMT PREMIX MUTE TOGGLE
-/*
-***REQ ID --> UI_MSPL02_023 : RMT PREMIX MUTE TOGGLE
-***Object ID -->: btnPremixMuteToggle_Click: RMT PREMIX MUTE TOGGLE
-***Description -->: UI_23: Actions for RMT PREMIX MUTE TOGGLE - Channel
-    Add the button to the Remote Control Dialog that updates the device object in memory such that 
-    Mute Toggles (ON/OFF) for channel: "Remote Control Channel = X ", where X = channel and X=1-8.
-*/
+#region RMT PREMIX MUTE TOGGLE
         private void btnPremixMuteToggle_Click(object sender, EventArgs e)
         {
             // A toggle depends on the unit's current state, so its outcome is visible only in the
@@ -449,14 +280,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_020 RMT PREMIX MUTE OFF
-/*
-***REQ ID --> UI_MSPL02_020 : TURN RMT PREMIX MUTE OFF
-***Object ID -->: btnPremixMuteOff_Click : TURN RMT PREMIX MUTE OFF
-***Description -->: UI_20: Actions for TURN REMOTE PREMIX MUTE OFF - Channel
-    Add the button to the Remote Control Dialog that updates the device object in memory such that Mute=OFF for channel: 
-    "Remote Control Channel = X ", where X = channel and X=1-8.
-*/
+#region RMT PREMIX MUTE OFF
         private void btnPremixMuteOff_Click(object sender, EventArgs e)
         {
             csThisConnection.csDeviceStatus.blnRemoteStatusAvailable = false;
@@ -465,14 +289,7 @@ namespace ZentaLio
         }
 #endregion
 
-#region UI_MSPL02_022 RMT PREMIX MUTE DISPLAY
-/*
-***REQ ID --> UI_MSPL02_022 : REMOTE PREMIX MUTE DISPLAY
-***Object ID -->: btnPremixMuteStatus_Click : REMOTE PREMIX MUTE DISPLAY
-***Description -->: UI_22: Actions for REMOTE OUT MUTE DISPLAY - Output or Premix
-    Add the button to the Remote Control Dialog that will display the current Remote Premix Mute Status 
-    for channel: "Remote Control Channel = X ", where X = channel and X=1-8. 
-*/
+#region RMT PREMIX MUTE DISPLAY
         private void btnPremixMuteStatus_Click(object sender, EventArgs e)
         {
             csThisConnection.csDeviceStatus.blnRemoteStatusAvailable = false;
@@ -491,18 +308,7 @@ namespace ZentaLio
 
 
 
-        #region UI_MSPL03_016/UI_MSPL03_017 - RESET RMT SETTINGS
-        /*
-        ***REQ ID --> UI_MSPL03_016/UI_MSPL03_017 : RESET RMT SETTINGS
-        ***Object ID -->: btnResetRemoteSettings_Click : RESET RMT SETTINGS
-        ***Description -->: UI_16 and UI_17: Actions for Actions for Reset Remote Settings -Device;
-            Add the button to the Remote Control Dialog that resets the remote settings of the device.
-
-            Details
-            When the interface is used in remote mode, a command can be sent to ethernet interface to reset the 
-            instrument back to local mode. This command will also be used to reset all remote settings back to default 
-            for the device.
-        */
+        #region RESET RMT SETTINGS
         private void btnResetRemoteSettings_Click(object sender, EventArgs e)
         {
             // This command sends no channel, so it acts on the whole unit rather than the selected
