@@ -40,7 +40,7 @@ namespace ZentaLio
             this.numericUpDownSetRemotePremixAttn = new System.Windows.Forms.NumericUpDown();
             this.btnSetPremixAttn = new System.Windows.Forms.Button();
             this.btnPremixAttnDec1dB = new System.Windows.Forms.Button();
-            this.btnPremixtAttnInc1dB = new System.Windows.Forms.Button();
+            this.btnPremixAttnInc1dB = new System.Windows.Forms.Button();
             this.btnPremixAttnDec3dB = new System.Windows.Forms.Button();
             this.btnPremixAttnInc3dB = new System.Windows.Forms.Button();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
@@ -250,7 +250,7 @@ namespace ZentaLio
             this.groupBox2.Controls.Add(this.numericUpDownSetRemotePremixAttn);
             this.groupBox2.Controls.Add(this.btnSetPremixAttn);
             this.groupBox2.Controls.Add(this.btnPremixAttnDec1dB);
-            this.groupBox2.Controls.Add(this.btnPremixtAttnInc1dB);
+            this.groupBox2.Controls.Add(this.btnPremixAttnInc1dB);
             this.groupBox2.Controls.Add(this.btnPremixAttnDec3dB);
             this.groupBox2.Controls.Add(this.btnPremixAttnInc3dB);
             this.groupBox2.Location = new System.Drawing.Point(310, 49);
@@ -300,16 +300,16 @@ namespace ZentaLio
             this.btnPremixAttnDec1dB.UseVisualStyleBackColor = true;
             this.btnPremixAttnDec1dB.Click += new System.EventHandler(this.btnPremixAttnDec1dB_Click);
             // 
-            // btnPremixtAttnInc1dB
+            // btnPremixAttnInc1dB
             // 
-            this.btnPremixtAttnInc1dB.AutoSize = true;
-            this.btnPremixtAttnInc1dB.Location = new System.Drawing.Point(20, 48);
-            this.btnPremixtAttnInc1dB.Name = "btnPremixtAttnInc1dB";
-            this.btnPremixtAttnInc1dB.Size = new System.Drawing.Size(80, 23);
-            this.btnPremixtAttnInc1dB.TabIndex = 4;
-            this.btnPremixtAttnInc1dB.Text = "Increase 1dB";
-            this.btnPremixtAttnInc1dB.UseVisualStyleBackColor = true;
-            this.btnPremixtAttnInc1dB.Click += new System.EventHandler(this.btnPremixtAttnInc1dB_Click);
+            this.btnPremixAttnInc1dB.AutoSize = true;
+            this.btnPremixAttnInc1dB.Location = new System.Drawing.Point(20, 48);
+            this.btnPremixAttnInc1dB.Name = "btnPremixAttnInc1dB";
+            this.btnPremixAttnInc1dB.Size = new System.Drawing.Size(80, 23);
+            this.btnPremixAttnInc1dB.TabIndex = 4;
+            this.btnPremixAttnInc1dB.Text = "Increase 1dB";
+            this.btnPremixAttnInc1dB.UseVisualStyleBackColor = true;
+            this.btnPremixAttnInc1dB.Click += new System.EventHandler(this.btnPremixAttnInc1dB_Click);
             // 
             // btnPremixAttnDec3dB
             // 
@@ -464,7 +464,7 @@ namespace ZentaLio
         private System.Windows.Forms.NumericUpDown numericUpDownSetRemotePremixAttn;
         private System.Windows.Forms.Button btnSetPremixAttn;
         private System.Windows.Forms.Button btnPremixAttnDec1dB;
-        private System.Windows.Forms.Button btnPremixtAttnInc1dB;
+        private System.Windows.Forms.Button btnPremixAttnInc1dB;
         private System.Windows.Forms.Button btnPremixAttnDec3dB;
         private System.Windows.Forms.Button btnPremixAttnInc3dB;
         private System.Windows.Forms.GroupBox groupBox3;

@@ -215,7 +215,7 @@ namespace ZentaLio
 #endregion
 
 #region UPDATE RMT PREMIX ATTEN : 1dB INCREMENT DISCRETE CHANNEL
-        private void btnPremixtAttnInc1dB_Click(object sender, EventArgs e)
+        private void btnPremixAttnInc1dB_Click(object sender, EventArgs e)
         {
             // The flag is cleared before the send so that an earlier reply is not shown as the
             // answer to this step.
