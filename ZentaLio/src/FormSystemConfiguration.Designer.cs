@@ -405,7 +405,7 @@ namespace ZentaLio
         private Iocomp.Instrumentation.Standard.EditDouble editDoubleOvertempShutdownThreshold;
         private System.Windows.Forms.Label lblOvertempWarningThreshold;
         private Iocomp.Instrumentation.Standard.EditDouble editDoubleOvertempWarningThreshold;
-        private System.Windows.Forms.ComboBox cbFLXModel;
+        public System.Windows.Forms.ComboBox cbFLXModel;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Button btnResetRVCPotCal;

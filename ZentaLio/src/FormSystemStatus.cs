@@ -1233,8 +1233,9 @@ namespace ZentaLio
         }
 
         /// <summary>
-        /// Nothing is sent unless the dialog returns OK. System configuration is sent first, then
-        /// the model. Both are read from csDeviceInfo after the dialog closes.
+        /// Nothing is sent unless the dialog returns OK. System configuration is sent first, from
+        /// csDeviceInfo, then the model the dialog chose: the status poll keeps writing the unit's
+        /// own model into csDeviceInfo, so it is not read back from there.
         /// </summary>
         private void updateSystemConfiguration(int intDeviceRow)
         {
@@ -1247,7 +1248,7 @@ namespace ZentaLio
                 {
                     // send system configuration to FLX-E
                     listOfConnections[index].csEthernetPort.setSystemConfiguration(listOfConnections[index].csDeviceInfo.stSystemConfiguration);
-                    listOfConnections[index].csEthernetPort.setDeviceModel(listOfConnections[index].csDeviceInfo.intDeviceModel);
+                    listOfConnections[index].csEthernetPort.setDeviceModel((DeviceType)frmSysConfig.cbFLXModel.SelectedIndex);
                 }
                 frmSysConfig.Dispose();
             }
