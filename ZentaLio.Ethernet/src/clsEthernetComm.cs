@@ -32,7 +32,7 @@ namespace ZentaLio.Ethernet
         /// Used as a port count: ports SERVER_PORTS_START to SERVER_PORTS_START + 9 are tried.
         /// </summary>
         public const int MAX_CONNECTIONS = 10;
-        private const int SERVER_PORTS_START = 50000;
+        public const int SERVER_PORTS_START = 50000;
 
         private readonly object queueLock = new object();  // Lock for proper sharing of the MsgQueue between threads
 
@@ -606,7 +606,7 @@ namespace ZentaLio.Ethernet
             }
             // Padding continues from the string's byte count, so a 9-byte name is followed by 7
             // zero bytes.
-            for (; i < 16; i++)
+            for (; i < clsDeviceInfo.MAX_NAME_STRING; i++)
             {
                 bytData[idx++] = 0;
             }
@@ -624,7 +624,7 @@ namespace ZentaLio.Ethernet
             {
                 bytData[idx++] = bytStaticIPAddress[i];
             }
-            for (; i < 16; i++)
+            for (; i < clsDeviceInfo.MAX_IP_ADDR; i++)
             {
                 bytData[idx++] = 0;
             }
@@ -635,7 +635,7 @@ namespace ZentaLio.Ethernet
             {
                 bytData[idx++] = bytStaticIPSubnetMask[i];
             }
-            for (; i < 16; i++)
+            for (; i < clsDeviceInfo.MAX_IP_ADDR; i++)
             {
                 bytData[idx++] = 0;
             }
@@ -646,7 +646,7 @@ namespace ZentaLio.Ethernet
             {
                 bytData[idx++] = bytStaticIPGateway[i];
             }
-            for (; i < 16; i++)
+            for (; i < clsDeviceInfo.MAX_IP_ADDR; i++)
             {
                 bytData[idx++] = 0;
             }

@@ -56,7 +56,7 @@ namespace ZentaLio
             lbEthernetState.Items.Clear();
             for (int i = 0; i < csThisConnection.csDeviceStatus.intEthernetStatus.Length; i++)
             {
-                lbEthernetState.Items.Add(string.Format("Port {0}: {1}", 50000 + i, csThisConnection.csDeviceStatus.intEthernetStatus[i]));
+                lbEthernetState.Items.Add(string.Format("Port {0}: {1}", clsEthernetComm.SERVER_PORTS_START + i, csThisConnection.csDeviceStatus.intEthernetStatus[i]));
             }
             lbEthernetState.EndUpdate();
         }
